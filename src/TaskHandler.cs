@@ -66,8 +66,8 @@ public class TaskHandler : MonoBehaviour
 
         if (PlayerPrefs.GetInt("FreeMode") == 1)
         {
-            // This runs before the delayed helpTexts call, so for SelectedLevel 0–8 the level text
-            // later replaces the free mode text.
+            // Free mode has no level: the delayed helpTexts call then keeps the free mode text.
+            LevelNo = -1;
             GoToFreeMode();
         }
 

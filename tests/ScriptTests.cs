@@ -51,6 +51,9 @@ public class ScriptTests
         Assert.False(h.jetControls.activeSelf);
         Assert.False(h.Map.activeSelf);
         Assert.Equal("Enjoy Driving In The City.", h.PickText.text);
+        Engine.Frame(2f);
+        Assert.False(h.Objective.activeSelf);
+        Assert.Equal("Enjoy Driving In The City.", h.PickText.text);
     }
 
     [Theory]
