@@ -11,9 +11,9 @@ public class MapPoint : MonoBehaviour {
 	void Start () {
 		if (MapPointMidPoint != null) {
 			MapPointMidPointInstance = Instantiate (MapPointMidPoint);
-			MidPoint Scripte = MapPointMidPointInstance.GetComponent<MidPoint> (); // GetComponent steht hier
-			Scripte.Player = GameObject.FindGameObjectWithTag ("Player");
-			Scripte.MapPoint = gameObject;
+			MidPoint midPoint = MapPointMidPointInstance.GetComponent<MidPoint> (); // GetComponent steht hier
+			midPoint.Player = GameObject.FindGameObjectWithTag ("Player");
+			midPoint.MapPoint = gameObject;
 		}
 	}
 
@@ -39,9 +39,9 @@ public class MapPoint : MonoBehaviour {
 		if (MapPointMidPointInstance == null) {
 			return;
 		}
-		MidPoint Scripte = MapPointMidPointInstance.GetComponent<MidPoint> (); // GetComponent steht hier
+		MidPoint midPoint = MapPointMidPointInstance.GetComponent<MidPoint> (); // GetComponent steht hier
 		// Refreshed every frame so a replaced player is followed; becomes null when nothing is
 		// tagged Player.
-		Scripte.Player = GameObject.FindGameObjectWithTag ("Player");
+		midPoint.Player = GameObject.FindGameObjectWithTag ("Player");
 	}
 }
