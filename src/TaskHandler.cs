@@ -102,9 +102,8 @@ public class TaskHandler : MonoBehaviour
     void GoToFreeMode()
     {
 
-        int FreeMode = 0;
         // SendMessage resolves SelectingVehicle by name at runtime and passes it 0.
-        rccCarChange.SendMessage("SelectingVehicle", FreeMode);
+        rccCarChange.SendMessage("SelectingVehicle", 0);
         carControls.SetActive(true);
         jetControls.SetActive(false);
         Map.SetActive(false);
